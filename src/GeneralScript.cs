@@ -66,11 +66,10 @@ public class GeneralScript : MonoBehaviour
         //bottom asteroids
         for(int i = 0; i < (numAsteroids); i++)
         {
-            // Names are swapped here: leftY holds the X and leftX the Y.
-            float leftY = Random.Range(left,right);
-            float leftX = Random.Range(bottom,bottom);
-            Vector3 leftPos = new Vector3(leftY,leftX+1,0);
-            Instantiate(Asteroid,leftPos,transform.rotation);
+            float bottomX = Random.Range(left,right);
+            float bottomY = Random.Range(bottom,bottom);
+            Vector3 bottomPos = new Vector3(bottomX,bottomY+1,0);
+            Instantiate(Asteroid,bottomPos,transform.rotation);
             Random.Range(0.1f,0.5f);
         }
 

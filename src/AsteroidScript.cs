@@ -6,7 +6,7 @@ public class AsteroidScript : MonoBehaviour
    /// Count of asteroids knocked away by the ability; added to the survival seconds to form the
    /// score, and reset to zero whenever any asteroid starts.
    /// </summary>
-   public static int val=0;
+   public static int bonus=0;
 
     public float diameter;
     public float RotateSpeed;
@@ -20,7 +20,7 @@ public class AsteroidScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        val=0;
+        bonus=0;
         
         // Integer overload of Random.Range excludes the upper bound, so speeds are whole numbers
         // from -3 to 2 and never 3.
@@ -158,7 +158,7 @@ public class AsteroidScript : MonoBehaviour
             {
                 invaderYSpeed = Random.Range(-3,3);
             }
-            val = val + 1;
+            bonus = bonus + 1;
         }
     }
 }

@@ -102,7 +102,7 @@ public class GeneralScript : MonoBehaviour
             gameOverPtr.GetComponent<SpriteRenderer>().enabled=true; //turns gameOver sign on
             // Zeroing the bonus every frame after game over keeps it from carrying into the next
             // run.
-            AsteroidScript.val = 0; //resets val
+            AsteroidScript.bonus = 0; //resets bonus
         }
 
         scoreText.text = "SCORE = " + score;

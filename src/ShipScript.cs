@@ -30,21 +30,21 @@ public class ShipScript : MonoBehaviour
         if(GeneralScript.gameOver) { return; } //if the game is over just return and don't perform any operations
 
         int timeTotal = (int) Time.timeSinceLevelLoad;
-        int ntimeTotal = (int) Time.time;
-        int timeTotal1 = (int) nextFireTime;
+        int now = (int) Time.time;
+        int nextFire = (int) nextFireTime;
         // Score is whole seconds since scene load plus bonus hits; with 12.7 s and 3 hits it is
         // 15.
         GameObject.Find("Main Camera").GetComponent<GeneralScript>().score = timeTotal + AsteroidScript.bonus;
         if(Input.GetAxis("Cancel") != 0) // sets score score to 0
         {
-            GameObject.Find("Main Camera").GetComponent<GeneralScript>().score = (0);
+            GameObject.Find("Main Camera").GetComponent<GeneralScript>().score = 0;
             AsteroidScript.bonus = 0;
         }
        // Truncating both times shows whole seconds left; fired at 10.2 s, next fire 15.2, so at
        // 12.9 it shows 3. Negative values are skipped, leaving the last shown value, usually 0.
-       if(timeTotal1-ntimeTotal >= 0)
+       if(nextFire-now >= 0)
        {
-        GameObject.Find("Main Camera").GetComponent<GeneralScript>().CD = (timeTotal1-ntimeTotal);
+        GameObject.Find("Main Camera").GetComponent<GeneralScript>().CD = nextFire-now;
        }
         
         

@@ -50,7 +50,7 @@ public class AsteroidScript : MonoBehaviour
         transform.Translate(invaderXSpeed*Time.deltaTime,invaderYSpeed*Time.deltaTime,0); // changes X,Y coords
 
         // The 2 unit margin lets the asteroid leave the view fully before it jumps.
-        if(transform.position.y > ((GeneralScript.top)+2)) //top edge teleports to the bottom
+        if(transform.position.y > (GeneralScript.top+2)) //top edge teleports to the bottom
         {
             float randX = Random.Range(GeneralScript.left,GeneralScript.right);
             // Both bounds are equal, so this is always bottom-2; adding 1 places it at bottom-1,
@@ -71,7 +71,7 @@ public class AsteroidScript : MonoBehaviour
                 invaderYSpeed = Random.Range(-3,3);
             }
         }
-        if(transform.position.y < ((GeneralScript.bottom)-2)) //bottom edge teleports to the top
+        if(transform.position.y < (GeneralScript.bottom-2)) //bottom edge teleports to the top
         {
             float randX = Random.Range(GeneralScript.left,GeneralScript.right);
             // Equal bounds give exactly top, so re-entry is at top+1, just above the view.
@@ -89,7 +89,7 @@ public class AsteroidScript : MonoBehaviour
             }
         }
         // Sideways exits also re-enter from above rather than from the opposite side.
-        if(transform.position.x > ((GeneralScript.right)+2)) //right edge teleports to the top
+        if(transform.position.x > (GeneralScript.right+2)) //right edge teleports to the top
         {
             float randX = Random.Range(GeneralScript.left,GeneralScript.right);
             float randY = Random.Range(GeneralScript.top,GeneralScript.top);
@@ -105,7 +105,7 @@ public class AsteroidScript : MonoBehaviour
                 invaderYSpeed = Random.Range(-3,3);
             }
         }
-        if (transform.position.x < ((GeneralScript.left)-2)) //left edge teleports to the top
+        if (transform.position.x < (GeneralScript.left-2)) //left edge teleports to the top
         {
             float randX = Random.Range(GeneralScript.left,GeneralScript.right);
             float randY = Random.Range(GeneralScript.top, GeneralScript.top);

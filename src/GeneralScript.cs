@@ -37,7 +37,7 @@ public class GeneralScript : MonoBehaviour
         // right is 8.
         top = Camera.main.orthographicSize; 
         bottom =  -top;
-        right = (top)*Camera.main.aspect;
+        right = top*Camera.main.aspect;
         left = -right;
 
         //spawns top asteroids
@@ -53,7 +53,7 @@ public class GeneralScript : MonoBehaviour
         }
 
         //left edge asteroids
-        for(int i = 0; i < (numAsteroids); i++)
+        for(int i = 0; i < numAsteroids; i++)
         {
             float leftX = Random.Range(left,left);
             // Float Range accepts reversed bounds, giving a Y between bottom and top.
@@ -64,7 +64,7 @@ public class GeneralScript : MonoBehaviour
         }
 
         //bottom asteroids
-        for(int i = 0; i < (numAsteroids); i++)
+        for(int i = 0; i < numAsteroids; i++)
         {
             float bottomX = Random.Range(left,right);
             float bottomY = Random.Range(bottom,bottom);
@@ -74,7 +74,7 @@ public class GeneralScript : MonoBehaviour
         }
 
         //right edge asteroids
-        for(int i = 0; i < (numAsteroids); i++)
+        for(int i = 0; i < numAsteroids; i++)
         {
             float rightX = Random.Range(right,right);
             float rightY = Random.Range(top,bottom);

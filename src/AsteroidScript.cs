@@ -38,8 +38,8 @@ public class AsteroidScript : MonoBehaviour
         }
 
         // Float overload includes both ends, so the uniform scale lies between 0.3 and 0.6.
-        float ascaleX = Random.Range(0.3f,0.6f);
-        transform.localScale = new Vector3(ascaleX,ascaleX,ascaleX);
+        float scale = Random.Range(0.3f,0.6f);
+        transform.localScale = new Vector3(scale,scale,scale);
 
     }
 
